@@ -9,7 +9,7 @@ namespace BlitzkriegTechnology.Tests
 {
     public class GameParametersTests
     {
-        private const int MISSION_START = 4 + (TankSettings.TANK_SIZE * TankSettings.TANK_TYPE_COUNT);
+        internal const int MISSION_START = 4 + (TankSettings.TANK_SIZE * TankSettings.TANK_TYPE_COUNT);
 
         /// <summary>
         /// Writes a big-endian word by hand, apart from the ParameterConverter under test.

@@ -11,7 +11,7 @@ namespace BlitzkriegTechnology.Tests
         [Fact]
         public void OpenEditAndSave()
         {
-            var mapWord = 4 + (TankSettings.TANK_SIZE * TankSettings.TANK_TYPE_COUNT) + 76;
+            var mapWord = GameParametersTests.MISSION_START + 76;
             var bytes = new byte[GameParameters.FILE_LENGTH];
             GameParametersTests.Put(bytes, 0, 7);
             GameParametersTests.Put(bytes, mapWord, 11);

@@ -427,10 +427,8 @@ namespace BlitzkriegTechnology
             AwardP1 = ParameterConverter.GetUInt(buffer, 0) != 0;
             AwardP2 = ParameterConverter.GetUInt(buffer, 4) != 0;
 
-            // The length 8 matches TankSettings.TANK_COUNT, the number of slots the loops below
-            // read and ToBytes writes.
-            EnemyTanksP1 = new Tank[8];
-            EnemyTanksP2 = new Tank[8];
+            EnemyTanksP1 = new Tank[TankSettings.TANK_COUNT];
+            EnemyTanksP2 = new Tank[TankSettings.TANK_COUNT];
 
             for (int i = 0; i < TankSettings.TANK_COUNT; i++)
             {

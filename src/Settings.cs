@@ -106,12 +106,12 @@ namespace BlitzkriegTechnology
         [Category("Movement parameters")]
         [DisplayName("Mine wariness radius")]
         [Description("If there exists a mine whose distance to the tank is less than the mine wariness radius, then the tank will stop, pivot and initialize a new route which moves away from the mine.")]
-        public float Undoc18 { get; set; }
+        public float MineWarinessRadius { get; set; }
 
         [Category("Movement parameters")]
         [DisplayName("Projectile wariness radius")]
         [Description("If there exists a projectile which faces the tank and whose distance to the tank is less than the projectile wariness radius, then the tank will stop, pivot and initialize a new route which moves away from the projectile.")]
-        public float Undoc19 { get; set; }
+        public float ProjectileWarinessRadius { get; set; }
 
         [DisplayName("Word #20")]
         [Description("The use of this parameter is unknown.")]
@@ -242,8 +242,8 @@ namespace BlitzkriegTechnology
             ParameterConverter.GetBytes(Undoc15).CopyTo(result, 56);
             ParameterConverter.GetBytes(Undoc16).CopyTo(result, 60);
             ParameterConverter.GetBytes(Undoc17).CopyTo(result, 64);
-            ParameterConverter.GetBytes(Undoc18).CopyTo(result, 68);
-            ParameterConverter.GetBytes(Undoc19).CopyTo(result, 72);
+            ParameterConverter.GetBytes(MineWarinessRadius).CopyTo(result, 68);
+            ParameterConverter.GetBytes(ProjectileWarinessRadius).CopyTo(result, 72);
             ParameterConverter.GetBytes(Undoc20).CopyTo(result, 76);
             ParameterConverter.GetBytes(Undoc21).CopyTo(result, 80);
             ParameterConverter.GetBytes(Undoc22).CopyTo(result, 84);
@@ -302,8 +302,8 @@ namespace BlitzkriegTechnology
             Undoc15 = (int)ParameterConverter.GetUInt(buffer, 56);
             Undoc16 = ParameterConverter.GetFloat(buffer, 60);
             Undoc17 = ParameterConverter.GetFloat(buffer, 64);
-            Undoc18 = ParameterConverter.GetFloat(buffer, 68);
-            Undoc19 = ParameterConverter.GetFloat(buffer, 72);
+            MineWarinessRadius = ParameterConverter.GetFloat(buffer, 68);
+            ProjectileWarinessRadius = ParameterConverter.GetFloat(buffer, 72);
             Undoc20 = (int)ParameterConverter.GetUInt(buffer, 76);
             Undoc21 = ParameterConverter.GetFloat(buffer, 80);
             Undoc22 = (int)ParameterConverter.GetUInt(buffer, 84);

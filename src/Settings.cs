@@ -282,7 +282,7 @@ namespace BlitzkriegTechnology
                 throw new Exception("The tank settings are invalid.");
             }
 
-            // Any nonzero word reads as visible-flag true, so ToBytes writes it back as 1.
+            // Any nonzero word reads as Invisible true, so ToBytes writes it back as 1.
             Invisible = ParameterConverter.GetUInt(buffer, 0) != 0;
             Undoc2 = ParameterConverter.GetFloat(buffer, 4);
             // Integer words are read unsigned and cast, so values above int.MaxValue show as
